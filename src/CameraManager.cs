@@ -13,8 +13,8 @@ public class CameraManager : MonoBehaviour
 
     private Vector3 dragStartPos;
 
-    public static CameraController Instance { get { return instance; } }
-    private static CameraController instance = new CameraController();
+    public static CameraManager Instance { get { return instance; } }
+    private static CameraManager instance = new CameraManager();
 
     public Vector3 CameraTransform;
     public Vector3 CameraRotation;

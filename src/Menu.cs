@@ -19,3 +19,32 @@ public class ModelLebel3Array
     /// </summary>
     public ModelLebel3[] models;
 }
+
+/// <summary>
+/// An entry of the level-2 list. Nothing reads its members.
+/// </summary>
+[Serializable]
+public class ModelLebel2
+{
+}
+
+/// <summary>
+/// An entry of the level-3 list: the model id, its title and its text.
+/// </summary>
+[Serializable]
+public class ModelLebel3
+{
+    public string model;
+    public string title;
+    public string text;
+}
+
+public class Menu : MonoBehaviour
+{
+    public GameObject textItem;
+
+    public void showTextItem()
+    {
+        textItem.SetActive(true);
+    }
+}

@@ -1,0 +1,6 @@
+public enum AnimationState
+{
+    ANIMATION_DONE,
+    ANIMATION_IN_PROGRESS,
+    ANIMATION_PAUSED
+}
