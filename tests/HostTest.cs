@@ -51,4 +51,11 @@ public abstract class HostTest
     {
         return Run("click Load", "click PresetData", "row " + row, "click Open");
     }
+
+    /// <summary>The index of the load dialog's row with this label.</summary>
+    protected static int Row(string label)
+    {
+        return Scenes.Objects["ListBase"].transform.Cast<Transform>().ToList()
+            .FindIndex(t => t.GetComponent<BookmarkListItem>().TextLabel.text == label);
+    }
 }
