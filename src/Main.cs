@@ -62,6 +62,8 @@ public class Main : MonoBehaviour
             yield return null;
         }
 
+        // Zero keeps Update from fading while the title waits.
+        fadeStartAt = 0;
         yield return new WaitForSeconds(FADE_DURATION);
         fadeStartAt = Time.time;
     }

@@ -6,17 +6,24 @@ using Xunit;
 public class StartTests : HostTest
 {
     [Fact]
-    public void TitleScreenLoadsMainSceneThenFadesAndGoes()
+    public void TitleScreenLoadsMainSceneWaitsThenFadesAndGoes()
     {
         Program.Start(false);
         Text progress = Scenes.Objects["ProgressText"].GetComponent<Text>();
         List<string> seen = new List<string>();
-        for (int frame = 0; frame < 200 && Find<Main>() != null; frame++)
+        for (int frame = 0; frame < 10 && Find<GameObjectController>() == null; frame++)
         {
             seen.Add(progress.text);
             Engine.Frame();
         }
         Assert.Contains("100%", seen);
+        Run("frames 59");
+        Assert.Equal(1, Scenes.Objects["TitlePanel"].GetComponent<CanvasGroup>().alpha);
+        Assert.True(Scenes.Objects["BgPanel"].GetComponent<CanvasRenderer>().color.a > 0.9f);
+        Run("frames 45");
+        Assert.True(Scenes.Objects["BgPanel"].GetComponent<CanvasRenderer>().color.a <= 0);
+        Assert.True(Scenes.Objects["TitlePanel"].GetComponent<CanvasGroup>().alpha < 0.6f);
+        Run("frames 30");
         Assert.Null(Find<Main>());
         Assert.NotNull(Find<GameObjectController>());
     }
