@@ -16,7 +16,7 @@ namespace UnityEngine
 {
     public enum TextureWrapMode { Repeat, Clamp }
     public enum FilterMode { Point, Bilinear }
-    public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
+    public enum TextureFormat { RGB24 }
     public enum HorizontalWrapMode { Wrap, Overflow }
 
     public class Texture : Object

@@ -64,7 +64,7 @@ namespace MiniJSON
             {
                 writer.WriteNullValue();
             }
-            else if (value is string || value is char)
+            else if (value is string)
             {
                 writer.WriteStringValue(value.ToString());
             }

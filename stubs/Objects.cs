@@ -40,12 +40,7 @@ namespace UnityEngine
             GameObject go = original as GameObject;
             if (go != null)
             {
-                return go.Clone(true);
-            }
-            Component component = original as Component;
-            if (component != null)
-            {
-                return component.gameObject.Clone(true).GetComponent(component.GetType());
+                return go.Clone();
             }
             Object copy = (Object)original.MemberwiseClone();
             copy.name = original.name + "(Clone)";
@@ -190,10 +185,10 @@ namespace UnityEngine
         }
 
         /// <summary>Copies this object and its children, then points the copies' references at the copy.</summary>
-        internal GameObject Clone(bool inScene)
+        internal GameObject Clone()
         {
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-            GameObject copy = CloneTree(null, map, inScene);
+            GameObject copy = CloneTree(null, map);
             copy.name = name + "(Clone)";
             foreach (Component component in map.Values.OfType<Component>())
             {
@@ -209,16 +204,13 @@ namespace UnityEngine
                     }
                 }
             }
-            if (inScene)
-            {
-                copy.SetActive(copy.activeSelf);
-            }
+            copy.SetActive(copy.activeSelf);
             return copy;
         }
 
-        GameObject CloneTree(Transform parent, Dictionary<Object, Object> map, bool inScene)
+        GameObject CloneTree(Transform parent, Dictionary<Object, Object> map)
         {
-            GameObject copy = new GameObject(name, inScene);
+            GameObject copy = new GameObject(name);
             copy.activeSelf = activeSelf;
             copy.tag = tag;
             map[this] = copy;
@@ -232,7 +224,7 @@ namespace UnityEngine
             }
             foreach (Transform child in transform.children)
             {
-                child.gameObject.CloneTree(copy.transform, map, inScene);
+                child.gameObject.CloneTree(copy.transform, map);
             }
             return copy;
         }
@@ -247,7 +239,6 @@ namespace UnityEngine
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public Transform transform { get { return gameObject.transform; } }
 
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
         public T GetComponentInParent<T>() where T : Component { return gameObject.GetComponentInParent<T>(); }
