@@ -56,7 +56,7 @@ public class BookmarkDialog : MonoBehaviour
     public void OpenSaveDialog()
     {
         SaveDialog.gameObject.SetActive(true);
-        SaveDialog.TextInput.text = DateTime.Now.ToString("yyMMddss");
+        SaveDialog.TextInput.text = DateTime.Now.ToString("yyMMddHHmmss");
         SaveDialog.ErrorMessageText.text = "";
     }
     public void OpenLoadDialog()
@@ -308,7 +308,6 @@ public class BookmarkDialog : MonoBehaviour
         {
             print("My Json Data ---> " + jsonData);
 
-            BookmarkData d = new BookmarkData(jsonData);
             GameObject new_object = Instantiate(Resources.Load("UI/BookmarkListItem"), Vector3.zero, Quaternion.identity) as GameObject;
 
             // By default SetParent keeps the world scale, which changes the local scale under a
@@ -319,12 +318,12 @@ public class BookmarkDialog : MonoBehaviour
 
             try
             {
-                s.SetData(d);
+                s.SetData(new BookmarkData(jsonData));
             }
             catch (Exception)
             {
-                // If SetData throws, the row still appears but is marked invalid, and Load ignores
-                // it.
+                // If the JSON can't be read or SetData throws, the row still appears but is marked
+                // invalid, and Load ignores it.
                 s.IsInvalid = true;
                 s.TextLabel.text = "-";
             }

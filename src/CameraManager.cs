@@ -161,6 +161,7 @@ public class CameraManager : MonoBehaviour
         else if (evt.button == PointerEventData.InputButton.Left)
         {
             CameraRotation += TmpCameraRotation;
+            CameraRotation.y = Mathf.Max(-89, Mathf.Min(CameraRotation.y, 89));
             TmpCameraRotation = Vector3.zero;
         }
         UpdateCamera();

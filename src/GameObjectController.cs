@@ -423,17 +423,17 @@ public class GameObjectController : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns the normalized time for a frame count when the clip length is in frames. For
-    /// example, frame 30 of a clip of length 120 gives 0.25.
+    /// Returns the normalized time of a frame. The clip length is in seconds, so it is multiplied
+    /// by the frame rate. For example, frame 30 of a 4 s clip at 30 fps gives 0.25.
     /// </summary>
     public float getTotalFrame(int frame)
     {
-        return (1f / currentAnimator.GetCurrentAnimatorClipInfo(0)[0].clip.length) * frame;
+        return (1f / (currentAnimator.GetCurrentAnimatorClipInfo(0)[0].clip.length * currentModelFrameRate)) * frame;
     }
 
     public int getTotalFrame()
     {
-        return (int)currentModelAnimationLength;
+        return (int)currentModelTotalFrame;
     }
 
     public string GetCurrentModelName()

@@ -41,6 +41,7 @@ public class ModelTests : HostTest
     {
         Start();
         Directory.CreateDirectory(SaveDir);
+        File.WriteAllText(Path.Combine(SaveDir, "nokey.txt"), "{\"DataName\":\"nokey\"}");
         BookmarkData data = new BookmarkData(Resources.Load<TextAsset>("preset/02_scapula").text);
         data.ObjectId = "101_001_001";
         data.DataName = "clavicle";
@@ -50,6 +51,8 @@ public class ModelTests : HostTest
 
         Run("click Load", "click Open");
         Assert.Null(Model);
+        // A file without the required keys is one invalid row; the rows after it are still listed.
+        Assert.Equal(3, Scenes.Objects["ListBase"].transform.childCount);
         Run("row " + Row("-"), "click Open");
         Assert.Null(Model);
         Assert.True(Scenes.Objects["BookmarkDialog"].activeInHierarchy);
@@ -106,6 +109,8 @@ public class ModelTests : HostTest
         OpenPreset(0);
         Run("click Secondary");
         Assert.Equal("Frame : 120/239", DebugText);
+        // The clip's 7.967 s at 30 fps make 239 frames.
+        Assert.Equal(120f / 239, Find<GameObjectController>().getTotalFrame(120), 3);
     }
 
     [Fact]

@@ -60,6 +60,8 @@ public class StartTests : HostTest
         Assert.True(camera.CameraZoom < 0.05f * 0.91f);
         string output = Run("drag left 0 200");
         Assert.Contains("Rotation : (90.00, 89.00, 0.00)", output);
+        output = Run("drag left 0 -50");
+        Assert.Contains("Rotation : (90.00, 44.00, 0.00)", output);
         Run("click ResetCamera");
         Assert.Equal(new Vector3(0, 0, -10), camera.transform.position);
     }
