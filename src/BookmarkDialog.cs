@@ -127,25 +127,25 @@ public class BookmarkDialog : MonoBehaviour
 
 
 
-        GameObjectController s = GameObject.FindObjectOfType<GameObjectController>();
-        data.currentGameObject = s.getCurrentObject();
+        GameObjectController controller = GameObject.FindObjectOfType<GameObjectController>();
+        data.currentGameObject = controller.getCurrentObject();
         // Frames at or above 1 are stored as 0.98, so a saved frame is always below 1.
-        if (s.getCurrentAnimationState() >= 1)
+        if (controller.getCurrentNormalizedTime() >= 1)
         {
             data.currentAnimationState = 0.98f;
         }
         else
         {
-            data.currentAnimationState = s.getCurrentAnimationState();
+            data.currentAnimationState = controller.getCurrentNormalizedTime();
 
         }
         // Stored as one string, which Load splits on commas.
-        data.hiddenParts = s.getUserSelectedModels();
+        data.hiddenParts = controller.getUserSelectedModels();
 
-        CameraManager cs = GameObject.FindObjectOfType<CameraManager>();
-        data.CameraTransform = cs.CameraTransform;
-        data.CameraRotation = cs.CameraRotation;
-        data.CameraZoom = cs.CameraZoom;
+        CameraManager cameraManager = GameObject.FindObjectOfType<CameraManager>();
+        data.CameraTransform = cameraManager.CameraTransform;
+        data.CameraRotation = cameraManager.CameraRotation;
+        data.CameraZoom = cameraManager.CameraZoom;
         data.BackgroundColor = Camera.main.backgroundColor;
         data.headerColor = Constant.GameObjectHeaderColor;
         data.headerImage = Constant.GameObjectHeaderImage;
@@ -196,7 +196,7 @@ public class BookmarkDialog : MonoBehaviour
 
         print("Hidden Parts are : " + data.hiddenParts);
 
-        GameObjectController s = GameObject.FindObjectOfType<GameObjectController>();
+        GameObjectController controller = GameObject.FindObjectOfType<GameObjectController>();
 
         foreach (var m in modelLebel3Array.models)
         {
@@ -206,10 +206,10 @@ public class BookmarkDialog : MonoBehaviour
             if (m.model.Equals(data.ObjectId + ""))
             {
 
-                s.LoadDynamicModel(m.model, m.title, m.text, data.headerColor, data.headerImage);
+                controller.LoadDynamicModel(m.model, m.title, m.text, data.headerColor, data.headerImage);
 
-                s.ResetAll();
-                s.SetFrame(data.currentAnimationState);
+                controller.ResetAll();
+                controller.SetFrame(data.currentAnimationState);
 
 
                 break;
@@ -223,24 +223,24 @@ public class BookmarkDialog : MonoBehaviour
                 string[] ids = data.hiddenParts.Split(',');
                 foreach (string id in ids)
                 {
-                    s.HideBoneOnDoubleClick(id);
+                    controller.HideBoneOnDoubleClick(id);
                 }
             }
             else
             {
-                s.HideBoneOnDoubleClick(data.hiddenParts);
+                controller.HideBoneOnDoubleClick(data.hiddenParts);
             }
         }
 
-        CameraManager cs = GameObject.FindObjectOfType<CameraManager>();
+        CameraManager cameraManager = GameObject.FindObjectOfType<CameraManager>();
         // Reset clears leftover drag offsets so they don't add to the restored view. UpdateCamera
         // is needed because assigning the fields alone does not move the camera.
-        cs.Reset();
-        cs.CameraTransform = data.CameraTransform;
-        cs.CameraRotation = data.CameraRotation;
-        cs.CameraZoom = data.CameraZoom;
+        cameraManager.Reset();
+        cameraManager.CameraTransform = data.CameraTransform;
+        cameraManager.CameraRotation = data.CameraRotation;
+        cameraManager.CameraZoom = data.CameraZoom;
         Camera.main.backgroundColor = data.BackgroundColor;
-        cs.UpdateCamera();
+        cameraManager.UpdateCamera();
 
         // UI
         gameObject.SetActive(false);
@@ -314,20 +314,20 @@ public class BookmarkDialog : MonoBehaviour
             // scaled canvas. The next line resets it to 1.
             new_object.transform.SetParent(ListBase.transform);
             new_object.transform.localScale = new Vector3(1, 1, 1);
-            BookmarkListItem s = new_object.GetComponent<BookmarkListItem>();
+            BookmarkListItem item = new_object.GetComponent<BookmarkListItem>();
 
             try
             {
-                s.SetData(new BookmarkData(jsonData));
+                item.SetData(new BookmarkData(jsonData));
             }
             catch (Exception)
             {
                 // If the JSON can't be read or SetData throws, the row still appears but is marked
                 // invalid, and Load ignores it.
-                s.IsInvalid = true;
-                s.TextLabel.text = "-";
+                item.IsInvalid = true;
+                item.TextLabel.text = "-";
             }
-            return s;
+            return item;
         };
 
         if (!isPreset)

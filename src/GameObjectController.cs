@@ -214,7 +214,7 @@ public class GameObjectController : MonoBehaviour
         return (int)time;
     }
 
-    public float getCurrentAnimationState()
+    public float getCurrentNormalizedTime()
     {
         try
         {
@@ -225,20 +225,19 @@ public class GameObjectController : MonoBehaviour
             return 0;
         }
     }
-    public void LoadDynamicModel(string modelName, string title, string text, string headerColor, string headerText)
+    public void LoadDynamicModel(string modelName, string title, string text, string headerColor, string headerImage)
     {
         ResetAnimator();
         LoadModelFromResource(modelName);
         Constant.GameObjectHeaderColor = headerColor;
-        Constant.GameObjectHeaderImage = headerText;
+        Constant.GameObjectHeaderImage = headerImage;
         textDialog.SetActive(true);
         Color col;
         if(ColorUtility.TryParseHtmlString(headerColor, out col))
         {
             headerBar.GetComponent<Image>().color = col;
         }
-        Sprite sprite = Resources.Load<Sprite>(headerText);
-        imageTitle.GetComponentInChildren<Image>().sprite = sprite;
+        imageTitle.GetComponentInChildren<Image>().sprite = Resources.Load<Sprite>(headerImage);
         textSubtitle.GetComponentInChildren<Text>().text = title;
         textDetails.GetComponentInChildren<Text>().text = text;
 
@@ -258,13 +257,13 @@ public class GameObjectController : MonoBehaviour
     public void LoadModelFromResource(string name)
     {
         Constant.GameObjectID = name;
-        DistroyModel();
+        DestroyModel();
         temporaryHiddenModels.Clear();
         temporaryShownModels.Clear();
         deactivatedModels.Clear();
         skipFirstFrame = true;
 
-        // DistroyModel has already destroyed this object. Destroy takes effect at the end of the
+        // DestroyModel has already destroyed this object. Destroy takes effect at the end of the
         // frame, so the object still compares non-null here.
         if (currentModel != null)
         {
@@ -367,7 +366,7 @@ public class GameObjectController : MonoBehaviour
         debugTextDetails.text = "Model : " + name;
     }
 
-    private void DistroyModel()
+    private void DestroyModel()
     {
         if (currentModel != null)
         {
@@ -426,7 +425,7 @@ public class GameObjectController : MonoBehaviour
     /// Returns the normalized time of a frame. The clip length is in seconds, so it is multiplied
     /// by the frame rate. For example, frame 30 of a 4 s clip at 30 fps gives 0.25.
     /// </summary>
-    public float getTotalFrame(int frame)
+    public float getNormalizedTime(int frame)
     {
         return (1f / (currentAnimator.GetCurrentAnimatorClipInfo(0)[0].clip.length * currentModelFrameRate)) * frame;
     }
@@ -446,9 +445,9 @@ public class GameObjectController : MonoBehaviour
         return currentModel.transform.position;
     }
 
-    public Vector3 GetCurrentModelTransformRotaion()
+    public Vector3 GetCurrentModelTransformRotation()
     {
-        return new Vector3(currentModel.transform.rotation.eulerAngles.x, currentModel.transform.rotation.eulerAngles.y, currentModel.transform.rotation.eulerAngles.z);
+        return currentModel.transform.rotation.eulerAngles;
     }
 
     public void SetCurrentModelTransformPosition(Vector3 position)
@@ -456,7 +455,7 @@ public class GameObjectController : MonoBehaviour
         currentModel.transform.position = position;
     }
 
-    public void SetCurrentModelTransformRotaion(Vector3 rotation)
+    public void SetCurrentModelTransformRotation(Vector3 rotation)
     {
         currentModel.transform.eulerAngles = rotation;
     }
@@ -690,23 +689,19 @@ public class GameObjectController : MonoBehaviour
 
         // A Y scale of exactly 0 means collapsed. Pressing the button then expands the panel, and
         // any other scale collapses it.
-        var colapseFlirst = bodyBackground.transform.localScale.y == 0;
+        var collapsed = bodyBackground.transform.localScale.y == 0;
 
-        if(colapseFlirst)
+        if(collapsed)
         {
-            var arrowUp = Resources.Load<Sprite>("down_arrow");
-            arrow.sprite = arrowUp;
+            arrow.sprite = Resources.Load<Sprite>("down_arrow");
 
-            var scale2 = new Vector2(1, 1);
-            LeanTween.scale(bodyBackground, scale2, 0.2f).setEaseLinear();
+            LeanTween.scale(bodyBackground, new Vector2(1, 1), 0.2f).setEaseLinear();
         }
         else
         {
-            var arrowDown = Resources.Load<Sprite>("up_arrow");
-            arrow.sprite = arrowDown;
+            arrow.sprite = Resources.Load<Sprite>("up_arrow");
 
-            var scale2 = new Vector2(1, 0);
-            LeanTween.scale(bodyBackground, scale2, 0.2f).setEaseLinear();
+            LeanTween.scale(bodyBackground, new Vector2(1, 0), 0.2f).setEaseLinear();
         }
 
     }

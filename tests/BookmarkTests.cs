@@ -36,7 +36,7 @@ public class BookmarkTests : HostTest
         Run("dclick-row " + Row("mine"));
         Assert.Equal(new Vector3(150, 15, 0), Find<CameraManager>().CameraRotation);
         Assert.False(Shown("Skin"));
-        Assert.Equal(0.5f, Find<GameObjectController>().getCurrentAnimationState());
+        Assert.Equal(0.5f, Find<GameObjectController>().getCurrentNormalizedTime());
     }
 
     [Fact]

@@ -13,7 +13,7 @@ public class ModelTests : HostTest
         Assert.Equal("201_004_001(Clone)", Model.name);
         Assert.Equal(180, Model.transform.eulerAngles.y, 3);
         // Frame 119 of 239: the labels (180) still hidden, the prop (30) gone, the bookmark's part hidden.
-        Assert.Equal(0.5f, Find<GameObjectController>().getCurrentAnimationState());
+        Assert.Equal(0.5f, Find<GameObjectController>().getCurrentNormalizedTime());
         Assert.True(Shown("daitaikotsu_kini_From_120_to_180"));
         Assert.False(Shown("Text01"));
         Assert.False(Shown("Bat_From_1_to_30"));
@@ -90,14 +90,14 @@ public class ModelTests : HostTest
         OpenPreset(1);
         GameObjectController controller = Find<GameObjectController>();
         Run("click Stop", "click Play", "frames 185", "click Pause");
-        float paused = controller.getCurrentAnimationState();
+        float paused = controller.getCurrentNormalizedTime();
         Run("frames 10");
-        Assert.Equal(paused, controller.getCurrentAnimationState());
+        Assert.Equal(paused, controller.getCurrentNormalizedTime());
         Run("click Play");
-        Assert.True(controller.getCurrentAnimationState() > paused);
+        Assert.True(controller.getCurrentNormalizedTime() > paused);
         Assert.True(Shown("Text01"));
         Run("click Stop");
-        Assert.Equal(0, controller.getCurrentAnimationState());
+        Assert.Equal(0, controller.getCurrentNormalizedTime());
         Assert.False(Shown("Text01"));
         Assert.True(Shown("bat_From_1_to_30"));
     }
@@ -110,7 +110,7 @@ public class ModelTests : HostTest
         Run("click Secondary");
         Assert.Equal("Frame : 120/239", DebugText);
         // The clip's 7.967 s at 30 fps make 239 frames.
-        Assert.Equal(120f / 239, Find<GameObjectController>().getTotalFrame(120), 3);
+        Assert.Equal(120f / 239, Find<GameObjectController>().getNormalizedTime(120), 3);
     }
 
     [Fact]
