@@ -6,15 +6,15 @@ using UnityEngine;
 /// </summary>
 public class CameraDragMove : MonoBehaviour
 {
-    private Vector3 ResetCamera;
+    private Vector3 ResetPosition;
     private Vector3 Origin;
-    private Vector3 Diference;
+    private Vector3 Difference;
     private bool Drag = false;
 
     // Start is called before the first frame update
     void Start()
     {
-        ResetCamera = Camera.main.transform.position;
+        ResetPosition = Camera.main.transform.position;
     }
 
     // Update is called once per frame
@@ -22,7 +22,7 @@ public class CameraDragMove : MonoBehaviour
     {
         if (Input.GetMouseButton(0))
         {
-            Diference = Camera.main.ScreenToWorldPoint(Input.mousePosition) - Camera.main.transform.position;
+            Difference = Camera.main.ScreenToWorldPoint(Input.mousePosition) - Camera.main.transform.position;
 
             if (Drag == false)
             {
@@ -37,12 +37,12 @@ public class CameraDragMove : MonoBehaviour
 
         if (Drag == true)
         {
-            Camera.main.transform.position = Origin - Diference;
+            Camera.main.transform.position = Origin - Difference;
         }
 
         if (Input.GetMouseButton(1))
         {
-            Camera.main.transform.position = ResetCamera;
+            Camera.main.transform.position = ResetPosition;
         }
     }
 }

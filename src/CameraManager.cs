@@ -203,15 +203,13 @@ public class CameraManager : MonoBehaviour
         }
         else if (evt.button == PointerEventData.InputButton.Right)
         {
-            float distance = Vector3.Distance(dragStartPos, Input.mousePosition);
-
-            float yy = iniPosition.y - Input.mousePosition.y;
+            float deltaY = iniPosition.y - Input.mousePosition.y;
 
             iniPosition = Input.mousePosition;
 
-            // Example: moving the cursor down 10 px gives yy 10, which shrinks the size by 1% and
-            // zooms in.
-            CameraZoom *= 1 - yy * 0.001f;
+            // Example: moving the cursor down 10 px gives deltaY 10, which shrinks the size by 1%
+            // and zooms in.
+            CameraZoom *= 1 - deltaY * 0.001f;
             CameraZoom = Mathf.Clamp(CameraZoom, CAMERA_ZOOM_MAX_VALUE, CAMERA_ZOOM_MIN_VALUE);
 
             Debug.Log("Drag------3");
@@ -267,14 +265,14 @@ public class CameraManager : MonoBehaviour
     {
         // rotation.x is yaw and rotation.y is pitch. The camera orbits the origin and looks at it.
         // Translate then moves it along its own axes, so panning follows the view.
-        Vector3 transform = CameraTransform + TmpCameraTransform;
+        Vector3 translation = CameraTransform + TmpCameraTransform;
         Vector3 rotation = CameraRotation + TmpCameraRotation;
         // At ±90 the view direction parallels world up, and LookRotation has no defined roll.
         rotation.y = Mathf.Max(-89, Mathf.Min(rotation.y, 89)); // -90 is too much.
 
         this.transform.position = Quaternion.Euler(0, rotation.x, 0) * Quaternion.Euler(-rotation.y, 0, 0) * defaultCameraPos;
         this.transform.rotation = Quaternion.LookRotation(-this.transform.position);
-        this.transform.Translate(-transform);
+        this.transform.Translate(-translation);
         Camera.orthographicSize = CameraZoom;
 
         debugTextDetails.text = "\nTransform : " + (Camera.transform.position) + "\nRotation : " + rotation + "\nZoom : " + CameraZoom + "\n";

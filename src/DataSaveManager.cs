@@ -73,16 +73,16 @@ public class DataSaveManager : MonoBehaviour
     public bool CheckGameObject(string name)
     {
         CameraManager cameraManager = UnityEngine.Object.FindObjectOfType<CameraManager>();
-        foreach (var i in modelDataList.data)
+        foreach (var modelData in modelDataList.data)
         {
-            if (i.DataName.Equals(name))
+            if (modelData.DataName.Equals(name))
             {
                 // Reset runs before the saved values are assigned so the stored view is not mixed
                 // with the previous camera state.
                 cameraManager.Reset();
-                cameraManager.CameraTransform = i.CameraTransform;
-                cameraManager.CameraRotation = i.CameraRotation;
-                cameraManager.CameraZoom = i.CameraZoom;
+                cameraManager.CameraTransform = modelData.CameraTransform;
+                cameraManager.CameraRotation = modelData.CameraRotation;
+                cameraManager.CameraZoom = modelData.CameraZoom;
                 cameraManager.UpdateCamera();
                 return false;
             }
