@@ -45,7 +45,7 @@ public class BookmarkListItem : MonoBehaviour, IPointerClickHandler
 	public void SetData(BookmarkData data)
 	{
 		// Data is assigned last, so it stays unset if the image step throws.
-		this.PreviewImage.sprite = Sprite.Create(data.GetImage(), new Rect(0, 0, 256, 256), Vector2.zero);
+		this.PreviewImage.sprite = Sprite.Create(data.GetImage(), new Rect(0, 0, CameraManager.TEXTURE_SIZE, CameraManager.TEXTURE_SIZE), Vector2.zero);
 		this.TextLabel.text = data.DataName;
 		this.Data = data;
 	}
