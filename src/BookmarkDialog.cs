@@ -150,7 +150,7 @@ public class BookmarkDialog : MonoBehaviour
         data.headerColor = Constant.GameObjectHeaderColor;
         data.headerImage = Constant.GameObjectHeaderImage;
 
-        Texture2D captured_image = GameObject.FindObjectOfType<CameraManager>().CaptureScreen();
+        Texture2D captured_image = cameraManager.CaptureScreen();
         data.ImageData = captured_image.EncodeToJPG(80);
 
         data.SelectedMeshName = "demo";
